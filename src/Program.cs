@@ -16,6 +16,10 @@ namespace SSDATaskManager
             {
                 Process.Start(Environment.CurrentDirectory + "\\SSDAManager.exe");
             }
+            else
+            {
+                Console.Error.WriteLine(errorMessage);
+            }
         }
 
         public static bool SetAutoRun(string keyName, string filePath, string taskXMLPath, string keyStr, string taskName, ref string errorMessage)
@@ -30,6 +34,7 @@ namespace SSDATaskManager
                 {
                     StreamReader fileContent = new StreamReader(Environment.CurrentDirectory + "\\" + taskXMLPath);
                     String xmlContent = fileContent.ReadToEnd();
+                    fileContent.Close();
                     // Every occurrence of keyStr in the template is replaced in a single pass. If
                     // the path itself contains keyStr, that text is not replaced again. For
                     // example, "SSDAManager" becomes "C:\App\SSDAManager.exe".
