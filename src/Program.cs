@@ -42,11 +42,10 @@ namespace SSDATaskManager
 
                     using (TaskService ts = new TaskService())
                     {
-                        TaskFolder rootFolder = ts.RootFolder;
                         // CreateOrUpdate overwrites any existing task with the same name.
                         // InteractiveToken runs the task as the logged-on user without storing a
                         // password.
-                        rootFolder.RegisterTask(taskName, xmlContent, TaskCreation.CreateOrUpdate, null, null, TaskLogonType.InteractiveToken, null);
+                        ts.RootFolder.RegisterTask(taskName, xmlContent, TaskCreation.CreateOrUpdate, null, null, TaskLogonType.InteractiveToken, null);
                     }
 
                     isSuccessSetReg = true;
